@@ -1,0 +1,39 @@
+using System;
+using System.Net;
+using System.Net.NetworkInformation;
+
+namespace NetworkUtilities.BusinessObjects
+{
+    public class Utilities
+    {
+        /// <summary> Checks whether the host can be resolved through DNS </summary>
+        /// <returns> Returns boolean based on success </returns>
+        public static bool IsValidHost(string host)
+        {
+            try
+            {
+                var entry = Dns.GetHostEntry(host);
+                // Indexing element 0 makes a resolved entry with an empty address list throw, so a
+                // name that resolves to no addresses is reported invalid.
+                var address = entry.AddressList[0];
+            }
+            catch (Exception)
+            {
+                // Any failure, including null or unknown host, yields false.
+                return false;
+            }
+
+            return true;
+        }
+
+        public string GetHostNameByIpAddress(string IPAddress)
+        {
+            return string.Empty;
+        }
+
+        public string GetHostNameByIpAddress(System.Net.IPAddress IPAddress)
+        {
+            return string.Empty;
+        }
+    }
+}
