@@ -26,14 +26,32 @@ namespace NetworkUtilities.BusinessObjects
             return true;
         }
 
+        /// <summary> Parses the text into an address and looks up its host name </summary>
+        /// <returns> Returns the host name, or string.Empty on any failure </returns>
         public string GetHostNameByIpAddress(string IPAddress)
         {
-            return string.Empty;
+            try
+            {
+                return GetHostNameByIpAddress(System.Net.IPAddress.Parse(IPAddress));
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
 
+        /// <summary> Looks up the host name of the address through DNS </summary>
+        /// <returns> Returns the host name, or string.Empty on any failure </returns>
         public string GetHostNameByIpAddress(System.Net.IPAddress IPAddress)
         {
-            return string.Empty;
+            try
+            {
+                return Dns.GetHostEntry(IPAddress).HostName;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
     }
 }

@@ -5,8 +5,8 @@ using NetworkUtilities.Settings;
 namespace NetworkUtilities.Example
 {
     /// <summary>
-    /// Checks each host argument, prints the settings read from App.config and, after
-    /// --tray minimize close, saves the two tray flags.
+    /// Checks each host argument and looks up its host name, prints the settings read from
+    /// App.config and, after --tray minimize close, saves the two tray flags.
     /// </summary>
     public class Program
     {
@@ -14,9 +14,11 @@ namespace NetworkUtilities.Example
         {
             int tray = Array.IndexOf(args, "--tray");
             int hosts = tray < 0 ? args.Length : tray;
+            Utilities utilities = new Utilities();
             for (int i = 0; i < hosts; i++)
             {
-                Console.WriteLine("{0}: valid host {1}", args[i], Utilities.IsValidHost(args[i]));
+                Console.WriteLine("{0}: valid host {1}, host name '{2}'", args[i],
+                    Utilities.IsValidHost(args[i]), utilities.GetHostNameByIpAddress(args[i]));
             }
 
             NetworkUtilitySettings settings = new NetworkUtilitySettings();
