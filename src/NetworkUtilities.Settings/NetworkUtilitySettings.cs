@@ -88,10 +88,10 @@ namespace NetworkUtilities.Settings
                 _logPackets = Convert.ToBoolean(config.AppSettings.Settings[NetworkUtilityConstants.LOG_PACKET].Value);
                 _logPing = Convert.ToBoolean(config.AppSettings.Settings[NetworkUtilityConstants.LOG_PING].Value);
                 _logTrace = Convert.ToBoolean(config.AppSettings.Settings[NetworkUtilityConstants.LOG_TRACE].Value);
-                _ipFile = config.AppSettings.Settings[NetworkUtilityConstants.IP_FILE].Value.ToString();
-                _packetsFile = config.AppSettings.Settings[NetworkUtilityConstants.PACKET_FILE].Value.ToString();
-                _pingFile = config.AppSettings.Settings[NetworkUtilityConstants.PING_FILE].Value.ToString();
-                _traceFile = config.AppSettings.Settings[NetworkUtilityConstants.TRACE_FILE].Value.ToString();
+                _ipFile = config.AppSettings.Settings[NetworkUtilityConstants.IP_FILE].Value;
+                _packetsFile = config.AppSettings.Settings[NetworkUtilityConstants.PACKET_FILE].Value;
+                _pingFile = config.AppSettings.Settings[NetworkUtilityConstants.PING_FILE].Value;
+                _traceFile = config.AppSettings.Settings[NetworkUtilityConstants.TRACE_FILE].Value;
                 _closeToTray = Convert.ToBoolean(config.AppSettings.Settings[NetworkUtilityConstants.CLOSE_TO_TRAY].Value);
                 _minimizeToTray = Convert.ToBoolean(config.AppSettings.Settings[NetworkUtilityConstants.MINIMIZE_TO_TRAY].Value);
                 // Runs only after every key has parsed, so a bad config never creates folders or
