@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.NetworkInformation;
 
 namespace NetworkUtilities.BusinessObjects
 {
